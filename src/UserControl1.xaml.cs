@@ -567,7 +567,7 @@ namespace topo_render_v4
                 cont_bo = 0;
                 num_tr = 0;
                 load_topo(file_name);
-                myBrush.ImageSource = new BitmapImage(new Uri("C:\\Program Files (x86)\\Geo Meshing\\Resources\\ticket.jpg"));
+                myBrush.ImageSource = new BitmapImage(new Uri("pack://application:,,,/topo_render_v4;component/Resources/ticket.jpg"));
                 myBrush.AlignmentX = AlignmentX.Center;
                 myBrush.Stretch = Stretch.Fill;
                 state.Background = myBrush;
@@ -582,7 +582,7 @@ namespace topo_render_v4
                 cont_bo = 0;
                 num_tr = 0;
                 load_topo(file_name);
-                myBrush.ImageSource = new BitmapImage(new Uri("C:\\Program Files (x86)\\Geo Meshing\\Resources\\equis.jpg"));
+                myBrush.ImageSource = new BitmapImage(new Uri("pack://application:,,,/topo_render_v4;component/Resources/equis.jpg"));
                 myBrush.AlignmentX = AlignmentX.Center;
                 myBrush.Stretch = Stretch.Fill;
                 state.Background = myBrush;
