@@ -193,7 +193,7 @@ namespace topo_render_v4
             if (persp == 1)
             {
                 OrthographicCamera cameraOrtho = new OrthographicCamera();
-                cameraOrtho.Position = new Point3D(0, 0, cenz + Math.Max(maxx - minx, maxy - miny));
+                cameraOrtho.Position = new Point3D(0, 0, Math.Max(maxx - minx, maxy - miny));
                 cameraOrtho.LookDirection = new Vector3D(0, 0, -1);
                 // The width is 1.1 times the larger span, which leaves a 10% margin. A span of 900
                 // gives 990.
@@ -208,7 +208,7 @@ namespace topo_render_v4
             if (persp == 2)
             {
                 PerspectiveCamera camera = new PerspectiveCamera();
-                camera.Position = new Point3D(0, 0, cenz + Math.Max(maxx - minx, maxy - miny));
+                camera.Position = new Point3D(0, 0, Math.Max(maxx - minx, maxy - miny));
                 camera.LookDirection = new Vector3D(0, 0, -1);
                 camera.FieldOfView = 52;
 
@@ -228,7 +228,7 @@ namespace topo_render_v4
             if (persp == 3)
             {
                 PerspectiveCamera camera = new PerspectiveCamera();
-                camera.Position = new Point3D(0, 0, cenz + Math.Max(maxx - minx, maxy - miny));
+                camera.Position = new Point3D(0, 0, Math.Max(maxx - minx, maxy - miny));
                 camera.LookDirection = new Vector3D(0, 0, -1);
                 camera.FieldOfView = 52;
 
@@ -469,7 +469,7 @@ namespace topo_render_v4
         private void flat_Click(object sender, RoutedEventArgs e)
         {
             OrthographicCamera cameraOrtho = new OrthographicCamera();
-            cameraOrtho.Position = new Point3D(0, 0, cenz + Math.Max(maxx - minx, maxy - miny));
+            cameraOrtho.Position = new Point3D(0, 0, Math.Max(maxx - minx, maxy - miny));
             cameraOrtho.LookDirection = new Vector3D(0, 0, -1);
             cameraOrtho.Width = Math.Max(1.1 * (maxx - minx), 1.1 * (maxy - miny));
 
@@ -484,7 +484,7 @@ namespace topo_render_v4
         private void pers1_Click(object sender, RoutedEventArgs e)
         {
             PerspectiveCamera camera = new PerspectiveCamera();
-            camera.Position = new Point3D(0, 0, cenz + Math.Max(maxx - minx, maxy - miny));
+            camera.Position = new Point3D(0, 0, Math.Max(maxx - minx, maxy - miny));
             camera.LookDirection = new Vector3D(0, 0, -1);
             camera.FieldOfView = 52;
 
@@ -503,7 +503,7 @@ namespace topo_render_v4
         private void pers2_Click(object sender, RoutedEventArgs e)
         {
             PerspectiveCamera camera = new PerspectiveCamera();
-            camera.Position = new Point3D(0, 0, cenz + Math.Max(maxx - minx, maxy - miny));
+            camera.Position = new Point3D(0, 0, Math.Max(maxx - minx, maxy - miny));
             camera.LookDirection = new Vector3D(0, 0, -1);
             camera.FieldOfView = 52;
 
