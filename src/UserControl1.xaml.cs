@@ -61,7 +61,7 @@ namespace topo_render_v4
         }
         private void load_topo(string mesh_fi)
         {
-            double x1, x2, x3, y1, y2, y3, z, c1, d1, d2, dat1, dat2, dat3, dat4, dat5, dat6;
+            double x1, x2, x3, y1, y2, y3, z1, z2, z3, c1, c2, d1, d2, aux_x, aux_y, aux_z;
 
             string[] mesh = File.ReadAllLines(mesh_fi);
             // These are sentinels for the first pass. An empty file leaves them in place, giving a
@@ -79,7 +79,7 @@ namespace topo_render_v4
                 // field that fails to parse.
                 x1 = Convert.ToDouble(mesh[i].Split(' ')[0]);
                 y1 = Convert.ToDouble(mesh[i].Split(' ')[1]);
-                z = Convert.ToDouble(mesh[i].Split(' ')[2]);
+                z1 = Convert.ToDouble(mesh[i].Split(' ')[2]);
 
                 if (x1 > maxx)
                 {
@@ -89,9 +89,9 @@ namespace topo_render_v4
                 {
                     maxy = y1;
                 }
-                if (z > maxz)
+                if (z1 > maxz)
                 {
-                    maxz = z;
+                    maxz = z1;
                 }
                 if (x1 < minx)
                 {
@@ -101,9 +101,9 @@ namespace topo_render_v4
                 {
                     miny = y1;
                 }
-                if (z < minz)
+                if (z1 < minz)
                 {
-                    minz = z;
+                    minz = z1;
                 }
             }
 
@@ -122,17 +122,17 @@ namespace topo_render_v4
             {
                 x1 = Convert.ToDouble(mesh[i].Split(' ')[0]) - cenx;
                 y1 = Convert.ToDouble(mesh[i].Split(' ')[1]) - ceny;
-                z = Convert.ToDouble(mesh[i].Split(' ')[2]) - cenz;
+                z1 = Convert.ToDouble(mesh[i].Split(' ')[2]) - cenz;
                 i++;
                 x2 = Convert.ToDouble(mesh[i].Split(' ')[0]) - cenx;
                 y2 = Convert.ToDouble(mesh[i].Split(' ')[1]) - ceny;
-                dat1 = Convert.ToDouble(mesh[i].Split(' ')[2]) - cenz;
+                z2 = Convert.ToDouble(mesh[i].Split(' ')[2]) - cenz;
                 i++;
                 x3 = Convert.ToDouble(mesh[i].Split(' ')[0]) - cenx;
                 y3 = Convert.ToDouble(mesh[i].Split(' ')[1]) - ceny;
-                dat2 = Convert.ToDouble(mesh[i].Split(' ')[2]) - cenz;
+                z3 = Convert.ToDouble(mesh[i].Split(' ')[2]) - cenz;
                 c1 = x3 - x1;
-                dat3 = y3 - y1;
+                c2 = y3 - y1;
                 d1 = x3 - x2;
                 d2 = y3 - y2;
 
@@ -140,19 +140,19 @@ namespace topo_render_v4
                 // clockwise in plan, so vertices 2 and 3 are swapped together with their heights.
                 // Counterclockwise order makes the face front-facing toward a camera looking down
                 // -Z; with no BackMaterial, a clockwise face would not be drawn.
-                if (c1 * d2 - dat3 * d1 < 0)
+                if (c1 * d2 - c2 * d1 < 0)
                 {
-                    dat4 = x2;
+                    aux_x = x2;
                     x2 = x3;
-                    x3 = dat4;
+                    x3 = aux_x;
 
-                    dat5 = y2;
+                    aux_y = y2;
                     y2 = y3;
-                    y3 = dat5;
+                    y3 = aux_y;
 
-                    dat6 = dat1;
-                    dat1 = dat2;
-                    dat2 = dat6;
+                    aux_z = z2;
+                    z2 = z3;
+                    z3 = aux_z;
 
                 }
                 
@@ -161,16 +161,16 @@ namespace topo_render_v4
                 // rotated so the three returned corners keep the same winding.
                 if (check_)
                 {
-                    p1 = ret_pto3d(x1, x2, x3, y1, y2, y3, dat1, wid);
-                    p2 = ret_pto3d(x2, x3, x1, y2, y3, y1, dat2, wid);
-                    p3 = ret_pto3d(x3, x1, x2, y3, y1, y2, z, wid);
+                    p1 = ret_pto3d(x1, x2, x3, y1, y2, y3, z2, wid);
+                    p2 = ret_pto3d(x2, x3, x1, y2, y3, y1, z3, wid);
+                    p3 = ret_pto3d(x3, x1, x2, y3, y1, y2, z1, wid);
                 }
                 else
                 {
                     //Se definen los 3 puntos del triangulo
-                    p1 = new Point3D(x1, y1, z);
-                    p2 = new Point3D(x2, y2, dat1);
-                    p3 = new Point3D(x3, y3, dat2);
+                    p1 = new Point3D(x1, y1, z1);
+                    p2 = new Point3D(x2, y2, z2);
+                    p3 = new Point3D(x3, y3, z3);
                 }
 
                 topo.Children.Add(CreateTriangleModel(p1, p2, p3,1));
