@@ -259,18 +259,15 @@ namespace topo_render_v4
             const double pi = 3.14159;
             double x, y;
 
-            double d1 = x1, d2 = x2, d3 = x3;
-            double c1 = y1, c2 = y2, c3 = y3;
-
             double angulo2;
             double angulo1;
-            if (d2 - d1 != 0)
+            if (x2 - x1 != 0)
             {
-                    angulo1 = Math.Atan((c2 - c1) / (d2 - d1));
+                    angulo1 = Math.Atan((y2 - y1) / (x2 - x1));
             }
             else
             {
-                if (c2 - c1 < 0)
+                if (y2 - y1 < 0)
                 {
                     angulo1 = (3 * pi / 2);
                 }
@@ -279,9 +276,9 @@ namespace topo_render_v4
                     angulo1 = (pi / 2);
                 }
             }
-            if (c2 - c1 < 0)
+            if (y2 - y1 < 0)
             {
-                if (d2 - d1 < 0)
+                if (x2 - x1 < 0)
                 {
                         angulo1 = angulo1 + pi;
                 }
@@ -292,19 +289,19 @@ namespace topo_render_v4
             }
             else
             {
-                if (d2 - d1 < 0)
+                if (x2 - x1 < 0)
                 {
                     angulo1 = angulo1 + pi;
                  }
 
             }
-            if (d3 - d2 != 0)
+            if (x3 - x2 != 0)
             {
-                    angulo2 = Math.Atan((c3 - c2) / (d3 - d2));
+                    angulo2 = Math.Atan((y3 - y2) / (x3 - x2));
             }
             else
             {
-                if (c3 - c2 < 0)
+                if (y3 - y2 < 0)
                 {
                     angulo2 = (3 * pi / 2);
                 }
@@ -313,9 +310,9 @@ namespace topo_render_v4
                     angulo2 = (pi / 2);
                 }
             }
-            if (c3 - c2 < 0)
+            if (y3 - y2 < 0)
             {
-                if (d3 - d2 < 0)
+                if (x3 - x2 < 0)
                 {
                         angulo2 = angulo2 + pi;
                 }
@@ -326,7 +323,7 @@ namespace topo_render_v4
             }
             else
             {
-                if (d3 - d2 < 0)
+                if (x3 - x2 < 0)
                 {
                     angulo2 = angulo2 + pi;
                 }
@@ -340,8 +337,8 @@ namespace topo_render_v4
             // thin corners push the point far out.
             double division = wid / Math.Sin(angulo1_1);
 
-            x = d2 - Math.Cos(angulo1_2) * division;
-            y = c2 + Math.Sin(angulo1_2) * division;
+            x = x2 - Math.Cos(angulo1_2) * division;
+            y = y2 + Math.Sin(angulo1_2) * division;
             return new Point3D(x, y, z);
         }
         public void OnViewportMouseMove(object sender, MouseEventArgs args)
