@@ -44,9 +44,9 @@ namespace topo_render_v4
         private int cont_bo;
         private int num_tr;
 
-        private System.Windows.Media.Media3D.Point3D p1;
-        private System.Windows.Media.Media3D.Point3D p2;
-        private System.Windows.Media.Media3D.Point3D p3;
+        private Point3D p1;
+        private Point3D p2;
+        private Point3D p3;
 
         private bool check_;
         private string file_name;
@@ -395,7 +395,7 @@ namespace topo_render_v4
                 g = 0;
                 b = 0;
             }
-            Material material = new DiffuseMaterial(new SolidColorBrush(System.Windows.Media.Color.FromRgb(r,g,b)));
+            Material material = new DiffuseMaterial(new SolidColorBrush(Color.FromRgb(r,g,b)));
 
             GeometryModel3D model = new GeometryModel3D(mesh, material);
             return new Model3DGroup { Children = { model } };
@@ -568,7 +568,7 @@ namespace topo_render_v4
                 myBrush.AlignmentX = AlignmentX.Center;
                 myBrush.Stretch = Stretch.Fill;
                 state.Background = myBrush;
-                darkColor = System.Windows.Media.Color.FromRgb(0, 0, 0);
+                darkColor = Color.FromRgb(0, 0, 0);
                 this.Background = new SolidColorBrush(darkColor);
             }
             else
@@ -583,7 +583,7 @@ namespace topo_render_v4
                 myBrush.AlignmentX = AlignmentX.Center;
                 myBrush.Stretch = Stretch.Fill;
                 state.Background = myBrush;
-                darkColor = System.Windows.Media.Color.FromRgb(255, 255, 255);
+                darkColor = Color.FromRgb(255, 255, 255);
                 this.Background = new SolidColorBrush(darkColor);
             }
         }
