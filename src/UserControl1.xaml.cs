@@ -552,7 +552,7 @@ namespace topo_render_v4
         private void mesh_act_Click(object sender, RoutedEventArgs e)
         {
             ImageBrush myBrush = new ImageBrush();
-            Color darkColor;
+            Color backColor;
             if (!check_)
             {
                 // The counters restart at zero because load_topo increments them rather than
@@ -568,8 +568,8 @@ namespace topo_render_v4
                 myBrush.AlignmentX = AlignmentX.Center;
                 myBrush.Stretch = Stretch.Fill;
                 state.Background = myBrush;
-                darkColor = Color.FromRgb(0, 0, 0);
-                this.Background = new SolidColorBrush(darkColor);
+                backColor = Color.FromRgb(0, 0, 0);
+                this.Background = new SolidColorBrush(backColor);
             }
             else
             {
@@ -583,8 +583,8 @@ namespace topo_render_v4
                 myBrush.AlignmentX = AlignmentX.Center;
                 myBrush.Stretch = Stretch.Fill;
                 state.Background = myBrush;
-                darkColor = Color.FromRgb(255, 255, 255);
-                this.Background = new SolidColorBrush(darkColor);
+                backColor = Color.FromRgb(255, 255, 255);
+                this.Background = new SolidColorBrush(backColor);
             }
         }
     }
